@@ -288,8 +288,8 @@ namespace SQLEndia
 						// Cleared before the form goes away so the Closed handler does not
 						// overwrite the QuitSTS that case 2 or 3 has just set.
 						this.mblnBATSU = false;
-						this.Dispose();
 						this.Close();
+						this.Dispose();
 						break;
 					case 2:
 						this.Visible = false;

@@ -93,8 +93,8 @@ namespace SQLEndia
 				switch(pintCmd)
 				{
 					case 1:
-						this.Dispose();
 						this.Close();
+						this.Dispose();
 						break;
 					case 2:
 						this.Visible=false;

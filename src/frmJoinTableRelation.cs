@@ -187,8 +187,8 @@ namespace SQLEndia
 						// Cleared before closing so the Closed handler keeps the QuitSTS the
 						// calling command already set instead of forcing -1.
 						mblnBATSU = false;
-						this.Dispose();
 						this.Close();
+						this.Dispose();
 						break;
 						//作成
 					case 2:

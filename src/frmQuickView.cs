@@ -3,11 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-using SQLEndia.base1;
-using SQLEndia.main;
 using SQLEndia.common;
-using SQLEndia.schema;
-using MagicLibrary;
 
 namespace SQLEndia
 {

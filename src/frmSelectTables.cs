@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
 
-using SQLEndia.base1;
 using SQLEndia.common;
-using SQLEndia.main;
 
 namespace SQLEndia
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-using SQLEndia.base1;
 using SQLEndia.common;
 
 namespace SQLEndia
@@ -121,8 +120,8 @@ namespace SQLEndia
 				switch (pintCmd)
 				{
 					case 1:
-						this.Dispose();
 						this.Close();
+						this.Dispose();
 						break;
 
 					case 2:

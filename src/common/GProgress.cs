@@ -1,5 +1,4 @@
 using System;
-using MagicLibrary;
 
 namespace SQLEndia.common
 {

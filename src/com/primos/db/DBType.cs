@@ -1,0 +1,14 @@
+namespace com.primos.db
+{
+	/// <summary>
+	/// データベースの種類
+	/// </summary>
+	public enum DBType
+	{
+		SQLSERVER,
+		ORACLE,
+		MYSQL,
+		POSTGRE,
+		ODBC
+	}
+}
