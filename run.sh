@@ -36,7 +36,8 @@ export MONO_IOMAP=all
 case "${1:-test}" in
   test)
     dotnet build tests/BackEnd.Tests/BackEnd.Tests.csproj -nologo -v q
-    xvfb-run -a -s "-screen 0 1280x1024x24" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+    packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
+    xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
       tests/BackEnd.Tests/bin/Debug/net48/BackEnd.Tests.dll -noappdomain -parallel none
     ;;
   start)

@@ -121,7 +121,7 @@ namespace SQLEndia
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "frmJoinSelectFields";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "フィールド選択";
 			this.Load += new System.EventHandler(this.frmJoinSelectFields_Load);
 			this.Closed += new System.EventHandler(this.frmJoinSelectFields_Closed);

@@ -80,7 +80,7 @@ namespace SQLEndia
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "frmJoinSelectMainTable";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "メインテーブル選択";
 			this.Load += new System.EventHandler(this.frmJoinSelectMainTable_Load);
 			this.Closed += new System.EventHandler(this.frmJoinSelectMainTable_Closed);

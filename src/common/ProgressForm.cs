@@ -61,7 +61,7 @@ namespace SQLEndia.common
 			// ProgressForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(7, 16);
-			this.ClientSize = new System.Drawing.Size(480, 128);
+			this.ClientSize = new System.Drawing.Size(480, 150);
 			this.ControlBox = false;
 			this.Controls.Add(this.cmdCancel);
 			this.Controls.Add(this.prgProgress);

@@ -34,6 +34,7 @@ namespace BackEnd.Tests
             {
                 p.Kill();
             }
+            typeof(GVals).TypeInitializer.Invoke(null, null);   // back to the defaults that other tests changed
             INIUtil read = new INIUtil(ini);
             Assert.Equal("server=localhost;database=x=y", read.ReadString("setup", "MySQL"));
             Assert.Equal(GVals.ODBCString, read.ReadString("setup", "ODBC"));
