@@ -204,7 +204,10 @@ namespace SQLEndia
 					dsresult = GCom.GetDataSet(strSql.ToString());
 					// SHOW COLUMNS names its first column Field. Renaming it to COLUMN_NAME lets
 					// SetListBoxByColumns read every database type the same way.
-					dsresult.Tables[0].Columns[0].ColumnName = "COLUMN_NAME";
+					if (dsresult != null)
+					{
+						dsresult.Tables[0].Columns[0].ColumnName = "COLUMN_NAME";
+					}
 					break;
 
 				case "PostgreSQL":
@@ -215,7 +218,10 @@ namespace SQLEndia
 					dsresult = GCom.GetDataSet(strSql.ToString());
 					// This is renamed from attname to COLUMN_NAME for the same reason as the MySQL
 					// case.
-					dsresult.Tables[0].Columns[0].ColumnName = "COLUMN_NAME";
+					if (dsresult != null)
+					{
+						dsresult.Tables[0].Columns[0].ColumnName = "COLUMN_NAME";
+					}
 					break;
 			}
 
@@ -1309,8 +1315,9 @@ namespace SQLEndia
 
 			bool boo = false;//WHERE
 			string stkenBuf;
-			// Everything from the first WHERE token to the end is copied. The SET part is dropped,
-			// so the select matches the same rows the update would touch.
+			// Everything from the first WHERE token to the end is copied as written, literals keeping
+			// their case. The SET part is dropped, so the select matches the same rows the update
+			// would touch.
 			for (int i = 0; i < alToken.Count; i++)
 			{
 				stkenBuf = alToken[i].ToString().Trim().ToUpper();
@@ -1322,7 +1329,7 @@ namespace SQLEndia
 
 				if (boo)
 				{
-					sbresult.Append(stkenBuf + " ");
+					sbresult.Append(alToken[i].ToString().Trim() + " ");
 				}
 			}
 

@@ -358,6 +358,11 @@ namespace SQLEndia
 						{
 							GCom.SetListBoxByColumns(this.lstTable2 , this.lblTable2.Text);
 						}
+						else
+						{
+							// A self join takes the same columns on both sides.
+							this.lstTable2.Items.AddRange(this.lstTable1.Items);
+						}
 						// The placeholder goes in after the columns are loaded, so it is always at
 						// index 0. Selecting it on both sides means an add button always has a
 						// selection to read.

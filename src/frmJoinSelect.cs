@@ -88,6 +88,7 @@ namespace SQLEndia
 			int i;
 			int j;
 			string wStr;
+			Form objForm;
 			try
 			{
 				switch(pintCmd)
@@ -106,7 +107,9 @@ namespace SQLEndia
 						}
 						GJoin.JoinType=0;
 						GJoin.LastJoinType=0;
-						new frmSelectTables().ShowDialog();
+						objForm=new frmSelectTables();
+						objForm.ShowDialog();
+						objForm.Dispose();
 						this.Gen_Act_Cmd(4);
 						// With no tables, or QuitSTS -1, the user stays on this dialog.
 						if(GVals.SelectedTables.Count==0 || GJoin.QuitSTS==-1)
@@ -114,7 +117,9 @@ namespace SQLEndia
 							this.Visible=true;
 							return;
 						}
-						new frmJoinTableRelation().ShowDialog();
+						objForm=new frmJoinTableRelation();
+						objForm.ShowDialog();
+						objForm.Dispose();
 						// 0 means the next dialog was backed out of, so this one is shown again.
 						// Any other value closes it.
 						if(GJoin.QuitSTS==0)
@@ -134,14 +139,18 @@ namespace SQLEndia
 						}
 						GJoin.JoinType=1;
 						GJoin.LastJoinType=1;
-						new frmSelectTables().ShowDialog();
+						objForm=new frmSelectTables();
+						objForm.ShowDialog();
+						objForm.Dispose();
 						this.Gen_Act_Cmd(4);
 						if(GVals.SelectedTables.Count==0 || GJoin.QuitSTS==-1)
 						{
 							this.Visible=true;
 							return;
 						}
-						new frmJoinSelectMainTable().ShowDialog();
+						objForm=new frmJoinSelectMainTable();
+						objForm.ShowDialog();
+						objForm.Dispose();
 						if(GJoin.QuitSTS==0)
 						{
 							this.Visible=true;

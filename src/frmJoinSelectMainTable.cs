@@ -113,7 +113,9 @@ namespace SQLEndia
 						GJoin.OUTTER_JOIN_MainTable = this.lstTables.SelectedItem.ToString();
 						GJoin.LastMainTable = GJoin.OUTTER_JOIN_MainTable;
 						this.Visible = false;
-						new frmJoinTableRelation().ShowDialog();
+						frmJoinTableRelation objRelation = new frmJoinTableRelation();
+						objRelation.ShowDialog();
+						objRelation.Dispose();
 						// 0は次の画面から戻った場合なので、この画面をもう一度表示する
 						if(GJoin.QuitSTS == 0)
 						{

@@ -204,8 +204,7 @@ namespace SQLEndia
 						break;
 
 					case 1:
-						// Command 1 also runs on "<<", so clearing first keeps the lists from
-						// doubling.
+						// Clearing first keeps the lists from doubling.
 						this.Gen_Act_Cmd(0);
 
 						//すべてのテーブルを取り出す。
@@ -358,7 +357,11 @@ namespace SQLEndia
 		private void cmdToLeftAll_Click(object sender, System.EventArgs e)
 		{
 			//全部選択状態を解除する（左から右へ選択したテーブルは解除する）。
-			Gen_Act_Cmd(1);
+			for (int i = 0; i < this.lstDes.Items.Count; i++)
+			{
+				this.lstDes.SetSelected(i, true);
+			}
+			Gen_Act_Cmd(5);
 		}
 
 		private void cmdToRightAll_Click(object sender, System.EventArgs e)

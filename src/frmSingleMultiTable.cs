@@ -113,6 +113,7 @@ namespace SQLEndia
 		{
 			System.Windows.Forms.FolderBrowserDialog objDimFolder;
 			common.Progress objAssignment;
+			System.Windows.Forms.Form objForm;
 			string strMessage;
 
 			try
@@ -128,13 +129,17 @@ namespace SQLEndia
 						// Hidden rather than closed so the form outlives the modal dialog and
 						// closes itself afterwards.
 						this.Visible = false;
-						new frmSQLData().ShowDialog();
+						objForm = new frmSQLData();
+						objForm.ShowDialog();
+						objForm.Dispose();
 						Gen_Act_Cmd(1);
 						break;
 
 					case 3:
 						this.Visible = false;
-						new frmSelectTables().ShowDialog();
+						objForm = new frmSelectTables();
+						objForm.ShowDialog();
+						objForm.Dispose();
 
 						// Export proceeds only if tables were chosen and the selection dialog was
 						// confirmed rather than cancelled (-1).

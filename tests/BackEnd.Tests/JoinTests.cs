@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using SQLEndia;
 using Xunit;
@@ -104,6 +105,41 @@ namespace BackEnd.Tests
 
             Assert.Equal("SELECT * FROM EMP LEFT JOIN DEPT ON EMP.DEPTNO = DEPT.DEPTNO WHERE EMP.ENAME = @変数 ", Editor.Text);
             Assert.Equal("EMP", GJoin.LastMainTable);
+        }
+
+        [Fact]
+        public void BuildsASelfJoinConditionFromTwoColumnsOfOneTable()
+        {
+            Db.Use("MySQL");
+            Db.EmpDept();
+
+            Ui.Drive(() => Ui.Cmd(main, 6),
+                ("frmJoinSelect", f => Ui.Cmd(f, 2)),
+                Tables("EMP"),
+                ("frmJoinTableRelation", f => Ui.Cmd(f, 5)),
+                ("frmJoinRelationAdd", f => Ui.Cmd(f, 2)),
+                Condition("EMPNO", "DEPTNO"),
+                ("frmJoinRelationDetail", f => Ui.Cmd(f, 2)),
+                ("frmJoinTableRelation", f => Ui.Cmd(f, 2)));
+
+            Assert.Equal("SELECT * FROM EMP WHERE EMP.EMPNO = EMP.DEPTNO ", Editor.Text);
+        }
+
+        [Fact]
+        public void MoveAllLeftEmptiesTheChosenTablesOfAnEarlierChoice()
+        {
+            Db.Use("MySQL");
+            Db.EmpDept();
+            GVals.SelectedTables = new ArrayList { "EMP", "DEPT" };
+            frmSelectTables form = new frmSelectTables();
+            form.Show();
+            Assert.Equal(2, Ui.Get<ListBox>(form, "lstDes").Items.Count);
+
+            Ui.Get<Button>(form, "cmdToLeftAll").PerformClick();
+
+            Assert.Empty(Ui.Get<ListBox>(form, "lstDes").Items);
+            Assert.Contains("EMP", Ui.Get<ListBox>(form, "lstSrc").Items.Cast<string>());
+            form.Close();
         }
 
         [Fact]

@@ -63,6 +63,7 @@ namespace BackEnd.Tests
         {
             Assert.Equal("SELECT * FROM EMP WHERE NAME = 'A B' AND ID = 5 ",
                 GCom.ConvertUpdateToSelect("UPDATE EMP\r\nSET SAL = 1\r\nWHERE NAME = 'A B' AND ID = 5"));
+            Assert.Equal("SELECT * FROM emp where ename = 'King' ", GCom.ConvertUpdateToSelect("update emp set deptno = 10 where ename = 'King'"));
             Assert.Equal("SELECT * FROM EMP ", GCom.ConvertUpdateToSelect("UPDATE EMP SET SAL = 1"));
             Assert.Equal("", GCom.ConvertUpdateToSelect("DELETE FROM EMP"));
         }
