@@ -264,7 +264,7 @@ namespace SQLEndia
 		{
 			if(this.mblnBATSU == true)
 					{
-						GJoin.QuitSTS=0;
+						GJoin.QuitSTS=GJoin.QuitSTS_Modoru;
 					}
 		}
 		/// <summary>
@@ -300,12 +300,12 @@ namespace SQLEndia
 						}
 						// 1 means the conditions were confirmed. Any value other than 0 makes
 						// frmJoinSelect close after this dialog.
-						GJoin.QuitSTS=1;
+						GJoin.QuitSTS=GJoin.QuitSTS_KAKUTEI;
 						this.Gen_Act_Cmd(1);
 						break;
 					case 3:
 						this.Visible = false;
-						GJoin.QuitSTS=0;
+						GJoin.QuitSTS=GJoin.QuitSTS_Modoru;
 						this.Gen_Act_Cmd(1);
 						break;
 					case 4:
@@ -344,11 +344,11 @@ namespace SQLEndia
 						// with their designer text.
 						switch(GJoin.JoinType)
 						{
-							case 0:
+							case GJoin.JoinType_INNER:
 								this.lblTable1.Text=GJoin.INNER_JOIN_Table1;
 								this.lblTable2.Text=GJoin.INNER_JOIN_Table2;
 								break;
-							case 1:
+							case GJoin.JoinType_OUTTER:
 								this.lblTable1.Text=GJoin.OUTTER_JOIN_MainTable;
 								this.lblTable2.Text=GJoin.OUTTER_JOIN_JoinTable;
 								break;

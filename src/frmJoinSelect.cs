@@ -101,18 +101,18 @@ namespace SQLEndia
 						this.Visible=false;
 						// Switching from the other join type drops the earlier join's content.
 						// LastJoinType remembers the choice for next time.
-						if(GJoin.LastJoinType==1)
+						if(GJoin.LastJoinType==GJoin.JoinType_OUTTER)
 						{
 							GCom.ClearLastJoinContent();
 						}
-						GJoin.JoinType=0;
-						GJoin.LastJoinType=0;
+						GJoin.JoinType=GJoin.JoinType_INNER;
+						GJoin.LastJoinType=GJoin.JoinType_INNER;
 						objForm=new frmSelectTables();
 						objForm.ShowDialog();
 						objForm.Dispose();
 						this.Gen_Act_Cmd(4);
 						// With no tables, or QuitSTS -1, the user stays on this dialog.
-						if(GVals.SelectedTables.Count==0 || GJoin.QuitSTS==-1)
+						if(GVals.SelectedTables.Count==0 || GJoin.QuitSTS==GJoin.QuitSTS_BATSU)
 						{
 							this.Visible=true;
 							return;
@@ -122,7 +122,7 @@ namespace SQLEndia
 						objForm.Dispose();
 						// 0 means the next dialog was backed out of, so this one is shown again.
 						// Any other value closes it.
-						if(GJoin.QuitSTS==0)
+						if(GJoin.QuitSTS==GJoin.QuitSTS_Modoru)
 						{
 							this.Visible=true;
 						}
@@ -133,17 +133,17 @@ namespace SQLEndia
 						break;
 					case 3:
 						this.Visible=false;
-						if(GJoin.LastJoinType==0)
+						if(GJoin.LastJoinType==GJoin.JoinType_INNER)
 						{
 							GCom.ClearLastJoinContent();
 						}
-						GJoin.JoinType=1;
-						GJoin.LastJoinType=1;
+						GJoin.JoinType=GJoin.JoinType_OUTTER;
+						GJoin.LastJoinType=GJoin.JoinType_OUTTER;
 						objForm=new frmSelectTables();
 						objForm.ShowDialog();
 						objForm.Dispose();
 						this.Gen_Act_Cmd(4);
-						if(GVals.SelectedTables.Count==0 || GJoin.QuitSTS==-1)
+						if(GVals.SelectedTables.Count==0 || GJoin.QuitSTS==GJoin.QuitSTS_BATSU)
 						{
 							this.Visible=true;
 							return;
@@ -151,7 +151,7 @@ namespace SQLEndia
 						objForm=new frmJoinSelectMainTable();
 						objForm.ShowDialog();
 						objForm.Dispose();
-						if(GJoin.QuitSTS==0)
+						if(GJoin.QuitSTS==GJoin.QuitSTS_Modoru)
 						{
 							this.Visible=true;
 						}

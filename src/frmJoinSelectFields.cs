@@ -132,7 +132,7 @@ namespace SQLEndia
 		{
 			if(this.mblnBATSU == true)
 			{
-				GJoin.QuitSTS = -1;
+				GJoin.QuitSTS = GJoin.QuitSTS_BATSU;
 			}
 		}
 
@@ -153,13 +153,13 @@ namespace SQLEndia
 					case 2:
 						this.Visible = false;
 						GJoin.SelectFields = new ArrayList(this.lstDes.Items);
-						GJoin.QuitSTS = 1;
+						GJoin.QuitSTS = GJoin.QuitSTS_KAKUTEI;
 						this.Gen_Act_Cmd(1);
 						break;
 					case 3:
 						// 戻るでもジョイン情報画面に戻る。フィールドは変わらない。
 						this.Visible = false;
-						GJoin.QuitSTS = 1;
+						GJoin.QuitSTS = GJoin.QuitSTS_KAKUTEI;
 						this.Gen_Act_Cmd(1);
 						break;
 					case 4:

@@ -91,7 +91,7 @@ namespace SQLEndia
 		{
 			if(this.mblnBATSU == true)
 			{
-				GJoin.QuitSTS = -1;
+				GJoin.QuitSTS = GJoin.QuitSTS_BATSU;
 			}
 		}
 
@@ -117,7 +117,7 @@ namespace SQLEndia
 						objRelation.ShowDialog();
 						objRelation.Dispose();
 						// 0は次の画面から戻った場合なので、この画面をもう一度表示する
-						if(GJoin.QuitSTS == 0)
+						if(GJoin.QuitSTS == GJoin.QuitSTS_Modoru)
 						{
 							this.Visible = true;
 						}
@@ -128,7 +128,7 @@ namespace SQLEndia
 						break;
 					case 3:
 						this.Visible = false;
-						GJoin.QuitSTS = 0;
+						GJoin.QuitSTS = GJoin.QuitSTS_Modoru;
 						this.Gen_Act_Cmd(1);
 						break;
 					case 4:

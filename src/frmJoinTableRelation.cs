@@ -168,7 +168,7 @@ namespace SQLEndia
 			if(mblnBATSU == true)
 			{
 				// -1 tells the caller to go back to the main screen.
-				GJoin.QuitSTS = -1;
+				GJoin.QuitSTS = GJoin.QuitSTS_BATSU;
 			}
 		}
 
@@ -201,13 +201,13 @@ namespace SQLEndia
 						GJoin.LastSelectTables = GVals.SelectedTables;
 
 						//復帰コード
-						GJoin.QuitSTS = 1;
+						GJoin.QuitSTS = GJoin.QuitSTS_KAKUTEI;
 						Gen_Act_Cmd(1);
 						break;
 						//戻る
 					case 3:
 						this.Visible = false;
-						GJoin.QuitSTS = 0;
+						GJoin.QuitSTS = GJoin.QuitSTS_Modoru;
 						Gen_Act_Cmd(1);
 						break;
 						//フィールド
@@ -220,11 +220,11 @@ namespace SQLEndia
 						switch(GJoin.QuitSTS)
 						{
 								//ボタン変更:メイン画面戻る
-							case -1:
+							case GJoin.QuitSTS_BATSU:
 								Gen_Act_Cmd(1);
 								break;
 								//ボタン変更:このフォームに戻る
-							case 1:
+							case GJoin.QuitSTS_KAKUTEI:
 								this.Visible = true;
 								Gen_Act_Cmd(7);
 								break;
@@ -241,12 +241,12 @@ namespace SQLEndia
 						switch(GJoin.JoinType)
 						{
 								//内部結合条件
-							case 0:
+							case GJoin.JoinType_INNER:
 								frmJoinRelationAdd frmJoinRelationAdd = new frmJoinRelationAdd();
 								frmJoinRelationAdd.ShowDialog();
 								break;
 								//外部結合条件
-							case 1:
+							case GJoin.JoinType_OUTTER:
 								frmJoinSelectJoinTable frmJoinSelectJoinTable= new frmJoinSelectJoinTable();
 								frmJoinSelectJoinTable.ShowDialog();
 								break;
@@ -254,12 +254,12 @@ namespace SQLEndia
 								break;
 						}
 						//ボタン変更:メイン画面戻る
-						if(GJoin.QuitSTS == -1)
+						if(GJoin.QuitSTS == GJoin.QuitSTS_BATSU)
 						{
 							Gen_Act_Cmd(1);
 						}
 							//ボタン変更:このフォームに戻る
-						else if((GJoin.QuitSTS == 0) || (GJoin.QuitSTS == 1))
+						else if((GJoin.QuitSTS == GJoin.QuitSTS_Modoru) || (GJoin.QuitSTS == GJoin.QuitSTS_KAKUTEI))
 						{
 							this.Visible = true;
 							Gen_Act_Cmd(8);
@@ -318,7 +318,7 @@ namespace SQLEndia
 						switch(GJoin.JoinType)
 						{
 								//内部結合
-							case 0:
+							case GJoin.JoinType_INNER:
 								// Tables are listed comma separated and joined only through the
 								// WHERE conditions below, e.g. "FROM A ,B WHERE A.id = B.id ".
 								for(intCnt = 0; intCnt < GVals.SelectedTables.Count; intCnt++)
@@ -334,7 +334,7 @@ namespace SQLEndia
 								}
 								break;
 								//外部結合
-							case 1:
+							case GJoin.JoinType_OUTTER:
 								// Example with main table A, tables A and B, and condition "A.id =
 								// B.id": "FROM A LEFT JOIN B ON A.id = B.id ".
 								SQL.Append(GJoin.OUTTER_JOIN_MainTable + " ");
@@ -382,7 +382,7 @@ namespace SQLEndia
 						switch(GJoin.JoinType)
 						{
 								//内部結合
-							case 0:
+							case GJoin.JoinType_INNER:
 								for(intCnt = 0; intCnt <  GJoin.SelectJyoken.Count; intCnt++)
 								{
 									if(intCnt == 0)
@@ -397,7 +397,7 @@ namespace SQLEndia
 								}
 								break;
 								//外部結合
-							case 1:
+							case GJoin.JoinType_OUTTER:
 								// For outer joins only the "@変数" conditions go into WHERE; the
 								// rest were already used in ON clauses above.
 								bool blnFirst = true;

@@ -255,7 +255,7 @@ namespace SQLEndia
 								GVals.SelectedTables.Add(this.lstDes.Items[m]);
 							}
 
-							GJoin.QuitSTS = 1;
+							GJoin.QuitSTS = GJoin.QuitSTS_KAKUTEI;
 							// Cleared before Close so the Closed handler does not overwrite
 							// QuitSTS with -1.
 							this.mblnBATSU = false;
@@ -394,7 +394,7 @@ namespace SQLEndia
 			// export".
 			if (this.mblnBATSU)
 			{
-				GJoin.QuitSTS = -1;
+				GJoin.QuitSTS = GJoin.QuitSTS_BATSU;
 			}
 		}
 	}

@@ -143,7 +143,7 @@ namespace SQLEndia
 
 						// Export proceeds only if tables were chosen and the selection dialog was
 						// confirmed rather than cancelled (-1).
-						if (GVals.SelectedTables.Count > 0 && GJoin.QuitSTS != -1)
+						if (GVals.SelectedTables.Count > 0 && GJoin.QuitSTS != GJoin.QuitSTS_BATSU)
 						{
 							objDimFolder = new System.Windows.Forms.FolderBrowserDialog();
 							objDimFolder.Description = "データ出力フォルダを指定してください。";
