@@ -302,7 +302,6 @@ namespace SQLEndia
 
 						SqlConnection sqlconnection = new SqlConnection(GVals.DBString);
 						SqlCommand sqlcommand = new SqlCommand(pstrSQL);
-						SqlDataAdapter sqldataadapter = new SqlDataAdapter();
 						try
 						{
 							sqlcommand.Connection = sqlconnection;
@@ -325,7 +324,6 @@ namespace SQLEndia
 					case "Oracle":
 						OracleConnection oraconnection = new OracleConnection(GVals.DBString);
 						OracleCommand oracommand = new OracleCommand(pstrSQL);
-						OracleDataAdapter oradataadapter = new OracleDataAdapter();
 
 						try
 						{
@@ -347,7 +345,6 @@ namespace SQLEndia
 					case "ODBC":
 						OdbcConnection odbcconnection = new OdbcConnection(GVals.DBString);
 						OdbcCommand odbccommand = new OdbcCommand(pstrSQL);
-						OdbcDataAdapter odbcdataadapter = new OdbcDataAdapter();
 
 						try
 						{
@@ -369,7 +366,6 @@ namespace SQLEndia
 					case "MySQL":
 						MySqlConnection mysqlconnection = new MySqlConnection(GVals.DBString);
 						MySqlCommand mysqlcommand = new MySqlCommand(pstrSQL);
-						MySqlDataAdapter mysqldataadapter = new MySqlDataAdapter();
 
 						try
 						{
@@ -391,7 +387,6 @@ namespace SQLEndia
 					case "PostgreSQL":
 						NpgsqlConnection postgreconnection = new NpgsqlConnection(GVals.DBString);
 						NpgsqlCommand postgrecommand = new NpgsqlCommand(pstrSQL);
-						NpgsqlDataAdapter postgredataadapter = new NpgsqlDataAdapter();
 
 						try
 						{
@@ -886,7 +881,7 @@ namespace SQLEndia
 
 				if (index != 0)
 				{
-					strBit = txtContent.Text.ToString()[index - 1].ToString();//１桁
+					strBit = txtContent.Text[index - 1].ToString();//１桁
 
 					if (!StringUtil.isNullOrZeroLength(strBit) && strBit != ",")
 					{
@@ -899,7 +894,7 @@ namespace SQLEndia
 				//１桁を抽出
 				if (index < txtContent.Text.Length - SqlKey.Length)
 				{
-					strBit = txtContent.Text.ToString()[index + SqlKey.Length].ToString();
+					strBit = txtContent.Text[index + SqlKey.Length].ToString();
 					//１桁
 					if (!StringUtil.isNullOrZeroLength(strBit) && strBit != "(")
 					{
@@ -928,7 +923,6 @@ namespace SQLEndia
 		/// <param name="replaceContent"></param>
 		public static void ReplaceContent(RichTextBox txtContent, string findContent, string replaceContent)
 		{
-			System.Drawing.Font font1 = new System.Drawing.Font("ＭＳ ゴシック", 16f, System.Drawing.FontStyle.Bold);
 			int intTextStart = -1;
 
 			//対象文字列の開始場所を確認
@@ -1192,9 +1186,6 @@ namespace SQLEndia
 		public static bool IsSingleSQL(string content)
 		{
 			bool bool1 = false;
-			//分割文格納
-			StringBuilder sbContent = new StringBuilder();
-			StringBuilder sbSQLFuil = new StringBuilder();
 
 			for (int i = 0; i < content.Length; i++)
 			{
@@ -1386,13 +1377,13 @@ namespace SQLEndia
 
 
 				//左括弧（1行目、カラム）
-				if (strread.ToString().Trim() == "(" && !maybecolumn && alColumn.Count == 0)
+				if (strread.Trim() == "(" && !maybecolumn && alColumn.Count == 0)
 				{
 					maybecolumn = true;
 				}
 
 				//右括弧（1行目、カラム）
-				if (strread.ToString().Trim() == ")" || strread.ToString().Trim().EndsWith(");"))
+				if (strread.Trim() == ")" || strread.Trim().EndsWith(");"))
 				{
 					if (maybecolumn)
 					{
@@ -1401,7 +1392,7 @@ namespace SQLEndia
 				}
 
 
-				if (maybecolumn && strread.ToString().Trim() != "(")
+				if (maybecolumn && strread.Trim() != "(")
 				{
 					//カラム格納
 					alColumn.Add(strread);
@@ -1411,7 +1402,7 @@ namespace SQLEndia
 				else
 				{
 					//左括弧（2行目、値）
-					if (strread.ToString().Trim() == "(" && !maybevalue && alColumn.Count > 0)
+					if (strread.Trim() == "(" && !maybevalue && alColumn.Count > 0)
 					{
 						maybevalue = true;
 					}
@@ -1425,7 +1416,7 @@ namespace SQLEndia
 						}
 					}
 
-					if (maybevalue && strread.ToString().Trim() != "(")
+					if (maybevalue && strread.Trim() != "(")
 					{
 						if (icount < alColumn.Count)
 						{

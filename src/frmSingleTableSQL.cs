@@ -1149,7 +1149,7 @@ namespace SQLEndia
         {
             // Matches on the TabPage Name set in InitializeComponent. Renaming a tab page there
             // drops it to the default and the SELECT statement is built instead.
-            switch (this.tabSQL.SelectedTab.Name.ToString().Trim())
+            switch (this.tabSQL.SelectedTab.Name.Trim())
             {
                 case "tabSelect":
                     // These values must match the cases in command 2.

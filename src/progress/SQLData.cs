@@ -43,7 +43,6 @@ namespace SQLEndia.progress
             int maxValue = 100;
             double progressValue = 1;
             String sql = "";
-            String FilePath = mstrFilePath;
 
             SetProgressMaxValue(maxValue);
 
@@ -58,7 +57,7 @@ namespace SQLEndia.progress
                 progressValue = i / j * maxValue;
                 i += 1;
                 this.SetProgressEventValue((int)progressValue);
-                this.SetProgressMessageValue(StringUtil.rightSpace(tableName, 30) + "");
+                this.SetProgressMessageValue(StringUtil.rightSpace(tableName, 30));
                 sql = "SELECT * FROM " + tableName + " ";
                 ds = GCom.GetDataSet(sql);
                 // A table that returns no rows, or no result, is skipped and no file is written
@@ -70,19 +69,19 @@ namespace SQLEndia.progress
                         case "SQLServer":
                             // Each table is written to its own file named after the table, for
                             // example "<folder>EMP.sql".
-                            SQLUtil.DataSetToInsertSQL(tableName, FilePath + tableName + ".sql", ds, DBType.SQLSERVER);
+                            SQLUtil.DataSetToInsertSQL(tableName, mstrFilePath + tableName + ".sql", ds, DBType.SQLSERVER);
                             break;
                         case "Oracle":
-                            SQLUtil.DataSetToInsertSQL(tableName, FilePath + tableName + ".sql", ds, DBType.ORACLE);
+                            SQLUtil.DataSetToInsertSQL(tableName, mstrFilePath + tableName + ".sql", ds, DBType.ORACLE);
                             break;
                         case "MySQL":
-                            SQLUtil.DataSetToInsertSQL(tableName, FilePath + tableName + ".sql", ds, DBType.MYSQL);
+                            SQLUtil.DataSetToInsertSQL(tableName, mstrFilePath + tableName + ".sql", ds, DBType.MYSQL);
                             break;
                         case "PostgreSQL":
-                            SQLUtil.DataSetToInsertSQL(tableName, FilePath + tableName + ".sql", ds, DBType.POSTGRE);
+                            SQLUtil.DataSetToInsertSQL(tableName, mstrFilePath + tableName + ".sql", ds, DBType.POSTGRE);
                             break;
                         case "ODBC":
-                            SQLUtil.DataSetToInsertSQL(tableName, FilePath + tableName + ".sql", ds, DBType.ODBC);
+                            SQLUtil.DataSetToInsertSQL(tableName, mstrFilePath + tableName + ".sql", ds, DBType.ODBC);
                             break;
 
                         default:
