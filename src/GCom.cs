@@ -67,9 +67,9 @@ namespace SQLEndia
 			}
 			catch (Exception ex)
 			{
-				FileIO pobjFileIO = new FileIO();
-				string pstrFileName = DateTime.Now.Year.ToString("0000") + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + ".log";
-				pobjFileIO.OStringFileDefault(pstrFileName, ex.ToString() + "\r\n", System.IO.FileMode.Append);
+				FileIO objFileIO = new FileIO();
+				string strFileName = DateTime.Now.Year.ToString("0000") + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + ".log";
+				objFileIO.OStringFileDefault(strFileName, ex.ToString() + "\r\n", System.IO.FileMode.Append);
 				throw ex;
 			}
 		}
@@ -85,7 +85,7 @@ namespace SQLEndia
 		/// <returns></returns>
 		public static void AddArrayListByString(ArrayList pobjArrayList, string pstrValue)
 		{
-			bool boo = true;
+			bool blnAdd = true;
 
 			// Values are compared by ToString text, so adding a value already present does
 			// nothing.
@@ -93,12 +93,12 @@ namespace SQLEndia
 			{
 				if (pobjArrayList[i].ToString() == pstrValue)
 				{
-					boo = false;
+					blnAdd = false;
 					break;
 				}
 			}
 
-			if (boo)
+			if (blnAdd)
 			{
 				pobjArrayList.Add(pstrValue);
 			}
@@ -112,18 +112,18 @@ namespace SQLEndia
 		/// <param name="tablenamecolumn">Item文字列</param>
 		public static void AddListBoxByString(ListBox lstColumns, string tablenamecolumn)
 		{
-			bool boo = true;
+			bool blnAdd = true;
 
 			for (int i = 0; i < lstColumns.Items.Count; i++)
 			{
 				if (lstColumns.Items[i].ToString() == tablenamecolumn)
 				{
-					boo = false;
+					blnAdd = false;
 					break;
 				}
 			}
 
-			if (boo)
+			if (blnAdd)
 			{
 				lstColumns.Items.Add(tablenamecolumn);
 			}
@@ -442,7 +442,7 @@ namespace SQLEndia
 		/// <returns></returns>
 		public static DataSet GetDataSet(string pstrSQL)
 		{
-			string pstrTableName = "";
+			string strTableName = "";
 
 			// The table name is only guessed for SELECT text. It is the word right after the first
 			// " FROM ", up to a space or "(". For "select * from emp where id=1" it is "EMP". It
@@ -468,12 +468,12 @@ namespace SQLEndia
 							break;
 						}
 
-						pstrTableName += strSQLStr[i];
+						strTableName += strSQLStr[i];
 					}
 
-					if (pstrTableName.StartsWith("SELECT"))
+					if (strTableName.StartsWith("SELECT"))
 					{
-						pstrTableName = "";
+						strTableName = "";
 					}
 				}
 			}
@@ -507,9 +507,9 @@ namespace SQLEndia
 							// Naming the DataTable after the table lets MakeDataGridAutoExtend map
 							// its style by TableName. If no name was found, the adapter's default
 							// name is kept.
-							if (!StringUtil.isNullOrZeroLength(pstrTableName))
+							if (!StringUtil.isNullOrZeroLength(strTableName))
 							{
-								sqldsTable.Tables[0].TableName = pstrTableName;
+								sqldsTable.Tables[0].TableName = strTableName;
 							}
 						}
 						catch
@@ -538,9 +538,9 @@ namespace SQLEndia
 							oradataadapter.SelectCommand = oracommand;
 							oradsTable = new DataSet();
 							oradataadapter.Fill(oradsTable);
-							if (!StringUtil.isNullOrZeroLength(pstrTableName))
+							if (!StringUtil.isNullOrZeroLength(strTableName))
 							{
-								oradsTable.Tables[0].TableName = pstrTableName;
+								oradsTable.Tables[0].TableName = strTableName;
 							}
 						}
 						catch
@@ -569,9 +569,9 @@ namespace SQLEndia
 							odbcdataadapter.SelectCommand = odbccommand;
 							odbcdsTable = new DataSet();
 							odbcdataadapter.Fill(odbcdsTable);
-							if (!StringUtil.isNullOrZeroLength(pstrTableName))
+							if (!StringUtil.isNullOrZeroLength(strTableName))
 							{
-								odbcdsTable.Tables[0].TableName = pstrTableName;
+								odbcdsTable.Tables[0].TableName = strTableName;
 							}
 						}
 						catch
@@ -599,9 +599,9 @@ namespace SQLEndia
 							mysqldataadapter.SelectCommand = mysqlcommand;
 							mysqldsTable = new DataSet();
 							mysqldataadapter.Fill(mysqldsTable);
-							if (!StringUtil.isNullOrZeroLength(pstrTableName))
+							if (!StringUtil.isNullOrZeroLength(strTableName))
 							{
-								mysqldsTable.Tables[0].TableName = pstrTableName;
+								mysqldsTable.Tables[0].TableName = strTableName;
 							}
 						}
 						catch
@@ -630,9 +630,9 @@ namespace SQLEndia
 							postgredataadapter.SelectCommand = postgrecommand;
 							postgredsTable = new DataSet();
 							postgredataadapter.Fill(postgredsTable);
-							if (!StringUtil.isNullOrZeroLength(pstrTableName))
+							if (!StringUtil.isNullOrZeroLength(strTableName))
 							{
-								postgredsTable.Tables[0].TableName = pstrTableName;
+								postgredsTable.Tables[0].TableName = strTableName;
 							}
 						}
 						catch
@@ -947,7 +947,7 @@ namespace SQLEndia
 		/// <param name="findContent"></param>
 		public static void FindContent(RichTextBox txtContent, string findContent)
 		{
-			System.Drawing.Font font1 = new System.Drawing.Font("ＭＳ ゴシック", 16f, System.Drawing.FontStyle.Bold);
+			System.Drawing.Font objFont = new System.Drawing.Font("ＭＳ ゴシック", 16f, System.Drawing.FontStyle.Bold);
 			int intTextStart = -1;
 
 			//対象文字列の開始場所を確認
@@ -958,7 +958,7 @@ namespace SQLEndia
 				txtContent.SelectionStart = intTextStart;
 				txtContent.SelectionLength = findContent.Length;
 				txtContent.SelectionColor = System.Drawing.Color.Red;
-				txtContent.SelectionFont = font1;
+				txtContent.SelectionFont = objFont;
 
 				//次の一致場所
 				intTextStart = txtContent.Text.ToUpper().IndexOf(findContent.ToUpper(), intTextStart + findContent.Length);
@@ -1132,12 +1132,12 @@ namespace SQLEndia
 		/// <param name="strChars"></param>
 		/// <param name="strRelace"></param>
 		/// <returns></returns>
-		public static string SetStringInFrontBackOfChar(string content, string strChars, string strRelace)
+		public static string SetStringInFrontBackOfChar(string content, string strChars, string strReplace)
 		{
-			bool bool1 = false;
+			bool blnQuote = false;
 			//分割文格納
 			StringBuilder sbContent = new StringBuilder();
-			StringBuilder sbSQLFuil = new StringBuilder();
+			StringBuilder sbResult = new StringBuilder();
 
 			// This splits a script at ";" characters that lie outside single quotes. Each
 			// statement is trimmed and put on its own line, ending with CRLF. Text left after the
@@ -1146,9 +1146,9 @@ namespace SQLEndia
 			{
 				if (content[i].ToString() == "'")
 				{
-					bool1 = !bool1;
+					blnQuote = !blnQuote;
 				}
-				if (bool1)
+				if (blnQuote)
 				{
 					//変換していないのSQL
 					sbContent.Append(content[i]);
@@ -1160,7 +1160,7 @@ namespace SQLEndia
 
 					if (content[i] == ';')
 					{
-						sbSQLFuil.Append(sbContent.ToString().Trim() + "\r\n");
+						sbResult.Append(sbContent.ToString().Trim() + "\r\n");
 
 						sbContent = new StringBuilder();
 					}
@@ -1171,10 +1171,10 @@ namespace SQLEndia
 			//変換していないのSQL
 			if (sbContent.ToString().Trim().Length > 0)
 			{
-				sbSQLFuil.Append(sbContent.ToString().Trim() + "\r\n");
+				sbResult.Append(sbContent.ToString().Trim() + "\r\n");
 			}
 
-			return sbSQLFuil.ToString();
+			return sbResult.ToString();
 		}
 
 
@@ -1185,15 +1185,15 @@ namespace SQLEndia
 		/// <returns></returns>
 		public static bool IsSingleSQL(string content)
 		{
-			bool bool1 = false;
+			bool blnQuote = false;
 
 			for (int i = 0; i < content.Length; i++)
 			{
 				if (content[i].ToString() == "'")
 				{
-					bool1 = !bool1;
+					blnQuote = !blnQuote;
 				}
-				if (!bool1)
+				if (!blnQuote)
 				{
 					// Only a ";" at the very end of the text, after trailing whitespace is
 					// ignored, is allowed. Any other ";" outside quotes means more than one
@@ -1304,21 +1304,21 @@ namespace SQLEndia
 				sbresult.Append("SELECT * FROM " + alToken[1].ToString().Trim() + " ");
 			}
 
-			bool boo = false;//WHERE
-			string stkenBuf;
+			bool blnWhere = false;
+			string strToken;
 			// Everything from the first WHERE token to the end is copied as written, literals keeping
 			// their case. The SET part is dropped, so the select matches the same rows the update
 			// would touch.
 			for (int i = 0; i < alToken.Count; i++)
 			{
-				stkenBuf = alToken[i].ToString().Trim().ToUpper();
+				strToken = alToken[i].ToString().Trim().ToUpper();
 
-				if (stkenBuf == "WHERE")
+				if (strToken == "WHERE")
 				{
-					boo = true;
+					blnWhere = true;
 				}
 
-				if (boo)
+				if (blnWhere)
 				{
 					sbresult.Append(alToken[i].ToString().Trim() + " ");
 				}
@@ -1502,8 +1502,8 @@ namespace SQLEndia
 			FileIO fio = new FileIO();
 			// This appends to the same daily log file that TestDBConnection writes, named by year,
 			// month and day.
-			string strWrite = DateTime.Now.Year.ToString("0000") + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + ".log";
-			fio.OStringFileDefault(strWrite, content + "\r\n", FileMode.Append);
+			string strFileName = DateTime.Now.Year.ToString("0000") + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + ".log";
+			fio.OStringFileDefault(strFileName, content + "\r\n", FileMode.Append);
 		}
 
 	}

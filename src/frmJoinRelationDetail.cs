@@ -276,10 +276,10 @@ namespace SQLEndia
 		{
 			int i;
 			string wStr;
-			string s2;
-			string s3;
-			string s4;
-			string s5;
+			string strFutou;
+			string strDayu;
+			string strXiaoyu;
+			string strMessage;
 			try
 			{
 				switch(pintCmd)
@@ -406,20 +406,20 @@ namespace SQLEndia
 							MessageBox.Show("＠変数＝＠変数という条件はできません。","規則違反",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							return;
 						}
-						s2="";
+						strFutou="";
 						if(this.lstTable1.SelectedItem.ToString()=="@変数")
 						{
-							s2=this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString() + " <> @変数";
+							strFutou=this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString() + " <> @変数";
 						}
 						else if(this.lstTable2.SelectedItem.ToString()=="@変数")
 						{
-							s2=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <> @変数";
+							strFutou=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <> @変数";
 						}
 						else
 						{
-							s2=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <> " + this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString();
+							strFutou=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <> " + this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString();
 						}
-						GCom.AddListBoxByString(this.lstDetail , s2);
+						GCom.AddListBoxByString(this.lstDetail , strFutou);
 						break;
 					case 8:
 						if(this.lstTable1.SelectedItem.ToString()=="@変数" && this.lstTable2.SelectedItem.ToString()=="@変数")
@@ -427,20 +427,20 @@ namespace SQLEndia
 							MessageBox.Show("＠変数＝＠変数という条件はできません。","規則違反",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							return;
 						}
-						s3="";
+						strDayu="";
 						if(this.lstTable1.SelectedItem.ToString()=="@変数")
 						{
-							s3=this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString() + " >= @変数";
+							strDayu=this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString() + " >= @変数";
 						}
 						else if(this.lstTable2.SelectedItem.ToString()=="@変数")
 						{
-							s3=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " >= @変数";
+							strDayu=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " >= @変数";
 						}
 						else
 						{
-							s3=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " >= " + this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString();
+							strDayu=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " >= " + this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString();
 						}
-						GCom.AddListBoxByString(this.lstDetail , s3);
+						GCom.AddListBoxByString(this.lstDetail , strDayu);
 						break;
 					case 9:
 						if(this.lstTable1.SelectedItem.ToString()=="@変数" && this.lstTable2.SelectedItem.ToString()=="@変数")
@@ -448,27 +448,27 @@ namespace SQLEndia
 							MessageBox.Show("＠変数＝＠変数という条件はできません。","規則違反",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							return;
 						}
-						s4="";
+						strXiaoyu="";
 						if(this.lstTable1.SelectedItem.ToString()=="@変数")
 						{
-							s4=this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString() + " <= @変数";
+							strXiaoyu=this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString() + " <= @変数";
 						}
 						else if(this.lstTable2.SelectedItem.ToString()=="@変数")
 						{
-							s4=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <= @変数";
+							strXiaoyu=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <= @変数";
 						}
 						else
 						{
-							s4=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <= " + this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString();
+							strXiaoyu=this.lblTable1.Text + "." + this.lstTable1.SelectedItem.ToString() + " <= " + this.lblTable2.Text + "." + this.lstTable2.SelectedItem.ToString();
 						}
-						GCom.AddListBoxByString(this.lstDetail , s4);
+						GCom.AddListBoxByString(this.lstDetail , strXiaoyu);
 						break;
 				}
 			}
 			catch(Exception ex)
 			{
-				s5=ex.Message;
-				MessageBox.Show(s5,"エラー情報",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				strMessage=ex.Message;
+				MessageBox.Show(strMessage,"エラー情報",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 		}
 		private void cmdOK_Click(object sender, System.EventArgs e)

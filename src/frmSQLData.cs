@@ -74,8 +74,8 @@ namespace SQLEndia
 		/// </summary>
 		private void Gen_Act_Cmd(int pintCmd)
 		{
-			System.Windows.Forms.FolderBrowserDialog objDimFolder;
-			common.Progress objAssignment;
+			System.Windows.Forms.FolderBrowserDialog objFolderDialog;
+			common.Progress objProgress;
 
 			try
 			{
@@ -96,18 +96,18 @@ namespace SQLEndia
 						}
 						break;
 					case 2:
-						objDimFolder = new System.Windows.Forms.FolderBrowserDialog();
-						objDimFolder.Description = "データ出力フォルダを指定してください。";
-						objDimFolder.ShowNewFolderButton = true;
+						objFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
+						objFolderDialog.Description = "データ出力フォルダを指定してください。";
+						objFolderDialog.ShowNewFolderButton = true;
 						// フォルダを選ばなかった場合は何も出力しない
-						if (objDimFolder.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+						if (objFolderDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 						{
 							GVals.SelectedTables = new ArrayList();
 							GVals.SelectedTables.Add(cmbTables.SelectedItem.ToString());
-							objAssignment = new common.Progress(new progress.SQLData(objDimFolder.SelectedPath));
-							objAssignment.FormTitle = "データ出力中…しばらくお待ち下さい。";
-							objAssignment.FormMessage = "";
-							objAssignment.Execute();
+							objProgress = new common.Progress(new progress.SQLData(objFolderDialog.SelectedPath));
+							objProgress.FormTitle = "データ出力中…しばらくお待ち下さい。";
+							objProgress.FormMessage = "";
+							objProgress.Execute();
 							this.Close();
 							this.Dispose();
 						}

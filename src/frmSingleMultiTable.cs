@@ -111,8 +111,8 @@ namespace SQLEndia
 		/// </summary>
 		private void Gen_Act_Cmd(int pintCmd)
 		{
-			System.Windows.Forms.FolderBrowserDialog objDimFolder;
-			common.Progress objAssignment;
+			System.Windows.Forms.FolderBrowserDialog objFolderDialog;
+			common.Progress objProgress;
 			System.Windows.Forms.Form objForm;
 			string strMessage;
 
@@ -145,21 +145,21 @@ namespace SQLEndia
 						// confirmed rather than cancelled (-1).
 						if (GVals.SelectedTables.Count > 0 && GJoin.QuitSTS != GJoin.QuitSTS_BATSU)
 						{
-							objDimFolder = new System.Windows.Forms.FolderBrowserDialog();
-							objDimFolder.Description = "データ出力フォルダを指定してください。";
-							objDimFolder.RootFolder = System.Environment.SpecialFolder.Desktop;
-							objDimFolder.SelectedPath = @"C:\";
-							objDimFolder.ShowNewFolderButton = true;
+							objFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
+							objFolderDialog.Description = "データ出力フォルダを指定してください。";
+							objFolderDialog.RootFolder = System.Environment.SpecialFolder.Desktop;
+							objFolderDialog.SelectedPath = @"C:\";
+							objFolderDialog.ShowNewFolderButton = true;
 				
 							// Cancelling the folder dialog exports nothing; the form closes either
 							// way.
-							if (objDimFolder.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+							if (objFolderDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 							{
-								progress.SQLData objTask = new progress.SQLData(objDimFolder.SelectedPath);
-								objAssignment = new SQLEndia.common.Progress(objTask);
-								objAssignment.FormTitle = "マルチテーブルデータ出力中…しばらくお待ち下さい。";
-								objAssignment.FormMessage = "";
-								objAssignment.Execute();
+								progress.SQLData objTask = new progress.SQLData(objFolderDialog.SelectedPath);
+								objProgress = new SQLEndia.common.Progress(objTask);
+								objProgress.FormTitle = "マルチテーブルデータ出力中…しばらくお待ち下さい。";
+								objProgress.FormMessage = "";
+								objProgress.Execute();
 							}
 						}
 						Gen_Act_Cmd(1);
