@@ -120,7 +120,8 @@ namespace SQLEndia.common
 						{
 							MessageBox.Show(mobjError.Message, "エラー情報", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
-						this.Close();
+						// Close() は他のモーダル画面がまだアクティブだと無視されるため、DialogResult で閉じる
+						this.DialogResult = DialogResult.OK;
 						break;
 				}
 			}

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using SQLEndia;
 using SQLEndia.common;
 using SQLEndia.progress;
@@ -75,6 +76,30 @@ namespace BackEnd.Tests
             Db.Use("MySQL");
             GVals.DBType = "DB2";
             Assert.Throws<NotSupportedException>(() => Run(new SQLData(folder), "BE_EXP1"));
+        }
+
+        [Fact]
+        public void AnEmptyTableExportEndsWhileTheExportDialogIsStillTheActiveWindow()
+        {
+            Db.Use("MySQL");
+            Db.Table("BE_EXP0", "ID INT");
+            GVals.SelectedTables = new ArrayList();
+            try
+            {
+                Ui.Drive(() => new frmSQLData().ShowDialog(),
+                    ("frmSQLData", f =>
+                    {
+                        Ui.Get<ComboBox>(f, "cmbTables").SelectedItem = "BE_EXP0";
+                        X11.SetActive(f);   // the window manager has not activated the progress window yet
+                        Ui.Cmd(f, 2);
+                    }),
+                    ("DialogForm", f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()));
+            }
+            finally
+            {
+                X11.SetActive(null);
+            }
+            Assert.Equal(new ArrayList { "BE_EXP0" }, GVals.SelectedTables);
         }
 
         [Fact]

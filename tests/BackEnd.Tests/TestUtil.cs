@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using com.primos.util;
 using SQLEndia;
@@ -95,12 +96,19 @@ namespace BackEnd.Tests
                 timers.Add(timer);
                 timer.Start();
             }
-            // Closes whatever is left open if a step never finds its form, so a test fails instead of hanging.
+            // Closes whatever is left open if a step never finds its form or a form never closes, so a
+            // test fails instead of hanging. DialogResult ends a modal form even where Mono refuses
+            // its Close because another modal form is the active window.
+            bool guarded = false;
             Timer guard = new Timer { Interval = 30000 };
             guard.Tick += delegate
             {
                 guard.Interval = 500;
-                Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible)?.Close();
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (form == null) return;
+                guarded = true;
+                form.DialogResult = DialogResult.Cancel;
+                form.Close();
             };
             guard.Start();
             try
@@ -112,11 +120,34 @@ namespace BackEnd.Tests
                 guard.Stop();
                 timers.ForEach(t => t.Stop());
             }
+            Assert.False(guarded, "a window stayed open until the guard closed it");
             Assert.Equal(steps.Length, next);
             return shown;
         }
 
         /// <summary>The step that closes a message box.</summary>
         public static (string, Action<Form>) Message = ("MessageBoxForm", f => f.Close());
+    }
+
+    /// <summary>
+    /// Plays the window manager's part that xvfb-run lacks: sets the X root window's
+    /// _NET_ACTIVE_WINDOW, which Mono reads as Form.ActiveForm, to a form (None for null).
+    /// </summary>
+    static class X11
+    {
+        [DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11")] static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+        [DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
+
+        public static void SetActive(Form form)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            IntPtr window = form == null ? IntPtr.Zero : form.Handle;
+            // type XA_WINDOW (33), format 32, PropModeReplace (0)
+            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
+            XCloseDisplay(display);
+        }
     }
 }
